@@ -24,16 +24,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Buttons;
-                }
+                return this._Buttons;
             }
 
             set
             {
-                 {
-                    this._Buttons = value;
-                }
+                this._Buttons = value;
             }
         }
 
@@ -50,7 +46,7 @@ namespace NordeNor.Proxy
                     if (this._Buttons[targetCollectionIndex] != null)
                     {
                         _Buttons_targetElement = new NordeNor.Proxy.Button();
-                        ((IDssSerializable)this._Buttons[targetCollectionIndex]).CopyTo((IDssSerializable)_Buttons_targetElement);
+                        this._Buttons[targetCollectionIndex].CopyTo(_Buttons_targetElement);
                     }
 
                     _Buttons_targetCollection.Add(_Buttons_targetElement);
@@ -86,7 +82,7 @@ namespace NordeNor.Proxy
                     else
                     {
                         writer.Write((byte)1);
-                        ((IDssSerializable)this._Buttons[_Buttons_index]).Serialize(writer);
+                        this._Buttons[_Buttons_index].Serialize(writer);
                     }
                 }
             }
@@ -103,7 +99,7 @@ namespace NordeNor.Proxy
                     this._Buttons.Add(default(NordeNor.Proxy.Button));
                     if (reader.ReadByte() != 0)
                     {
-                        this._Buttons[_Buttons_index] = (NordeNor.Proxy.Button)((IDssSerializable)new NordeNor.Proxy.Button()).Deserialize(reader);
+                        this._Buttons[_Buttons_index] = (NordeNor.Proxy.Button)new NordeNor.Proxy.Button().Deserialize(reader);
                     }
                 }
             }
@@ -133,16 +129,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Name;
-                }
+                return this._Name;
             }
 
             set
             {
-                 {
-                    this._Name = value;
-                }
+                this._Name = value;
             }
         }
 
@@ -152,16 +144,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Direction;
-                }
+                return this._Direction;
             }
 
             set
             {
-                 {
-                    this._Direction = value;
-                }
+                this._Direction = value;
             }
         }
 
@@ -170,16 +158,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Pressed;
-                }
+                return this._Pressed;
             }
 
             set
             {
-                 {
-                    this._Pressed = value;
-                }
+                this._Pressed = value;
             }
         }
 
@@ -247,16 +231,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Name;
-                }
+                return this._Name;
             }
 
             set
             {
-                 {
-                    this._Name = value;
-                }
+                this._Name = value;
             }
         }
 
@@ -266,16 +246,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Direction;
-                }
+                return this._Direction;
             }
 
             set
             {
-                 {
-                    this._Direction = value;
-                }
+                this._Direction = value;
             }
         }
 
@@ -340,16 +316,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Name;
-                }
+                return this._Name;
             }
 
             set
             {
-                 {
-                    this._Name = value;
-                }
+                this._Name = value;
             }
         }
 
@@ -359,16 +331,12 @@ namespace NordeNor.Proxy
         {
             get
             {
-                 {
-                    return this._Direction;
-                }
+                return this._Direction;
             }
 
             set
             {
-                 {
-                    this._Direction = value;
-                }
+                this._Direction = value;
             }
         }
 

@@ -32,14 +32,12 @@ namespace Dss.Transforms.TransformBrareLia
             if (other.Buttons != null)
             {
                 int length = other.Buttons.Count;
-                List<NordeNor.Button> result = new System.Collections.Generic.List<NordeNor.Button>(length);
+                List<NordeNor.Button> result = new List<NordeNor.Button>(length);
                 for (int i = 0; i < length; i++)
                 {
                     NordeNor.Button arrayItem = null;
                     if (other.Buttons[i] != null)
-                        arrayItem = (NordeNor.Button)(NordeNor_Proxy_Button_TO_NordeNor_Button(other.Buttons[i]));
-                    else
-                        arrayItem =  null;
+                        arrayItem = (NordeNor.Button)NordeNor_Proxy_Button_TO_NordeNor_Button(other.Buttons[i]);
                     result.Add(arrayItem);
                 }
                 toType.Buttons = result;
@@ -55,17 +53,16 @@ namespace Dss.Transforms.TransformBrareLia
         {
             NordeNor.Proxy.NordeNorState toType = new NordeNor.Proxy.NordeNorState();
             NordeNor.NordeNorState other = (NordeNor.NordeNorState)transformFrom;
-            List<NordeNor.Button> listDst0 = other.Buttons;
-            if (listDst0 != null)
+            if (other.Buttons != null)
             {
-                int length = listDst0.Count;
-                List<NordeNor.Proxy.Button> result = new System.Collections.Generic.List<NordeNor.Proxy.Button>(length);
+                int length = other.Buttons.Count;
+                List<NordeNor.Proxy.Button> result = new List<NordeNor.Proxy.Button>(length);
                 for (int i = 0; i < length; i++)
                 {
                     NordeNor.Proxy.Button current = null;
-                    NordeNor.Button arrayItem = listDst0[i];
+                    NordeNor.Button arrayItem = other.Buttons[i];
                     if (arrayItem != null)
-                        current = (NordeNor.Proxy.Button)(NordeNor_Button_TO_NordeNor_Proxy_Button(arrayItem));
+                        current = (NordeNor.Proxy.Button)NordeNor_Button_TO_NordeNor_Proxy_Button(arrayItem);
                     result.Add(current);
                 }
                 toType.Buttons = result;
